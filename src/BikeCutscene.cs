@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BikeCutscene : MonoBehaviour {
+
+	// While set, ControllsOff keeps the player's controls hidden.
+	public bool controlsoff;
+}
