@@ -134,7 +134,7 @@ public class playerTransform : MonoBehaviour {
 
 		Horse.gameObject.SetActive (true);
 		flyingbutton.gameObject.SetActive (true);
-		PlayerOnTank = false;
+		PlayerOnTank = true;
 		allcontrols = true;
 		Hero.GetComponent<AttackTriggerC> ().mainModel = Horse;
 		Hero.GetComponent<PlayerMecanimAnimationC> ().animator = horseanim;
@@ -151,8 +151,8 @@ public class playerTransform : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Dismount: shows the rider and sets PlayerOnTank true, so Update shows zones 7 and 8, which
-	/// HorseOn also shows, instead of the on-foot set.
+	/// Dismount: shows the rider and sets PlayerOnTank false, so Update keeps the on-foot zones 0,
+	/// 1 and 6 shown and the mounted zones 7 and 8 hidden.
 	/// </summary>
 	IEnumerator CowBoyOn()
 	{
@@ -170,7 +170,7 @@ public class playerTransform : MonoBehaviour {
 
 		flyingbutton.gameObject.SetActive (false);
 
-		PlayerOnTank = true;
+		PlayerOnTank = false;
 		allcontrols = true;
 		playercfpp.GetComponent<TouchController> ().touchZones [0].Show (true);
 		playercfpp.GetComponent<TouchController> ().touchZones [1].Show (true);

@@ -209,4 +209,32 @@ public class ScriptTests {
 		Quaternion turn = Quaternion.Euler (new Vector3 (0, 1, 100) * 0.5f * 4);
 		Assert.Equal (turn * turn, Scene.Find ("Wheel").transform.rotation);
 	}
+
+	[Fact]
+	public void MountingShowsTheMountedZonesAndDismountingTheOnFootOnes () {
+		gameplay.count = 1;
+		GameObject hero = Scene.Find ("Hero"), fly = Scene.Find ("FlyIn");
+		TouchZone[] zones = Get<TouchController> ("Controls").touchZones;
+		bool[] mounted = { false, false, false, true, true };
+		System.Func<bool[]> shown = () => new[] { 0, 1, 6, 7, 8 }.Select (i => zones [i].shown).ToArray ();
+		Wait (1);
+		Engine.Step (0.5f, "Fire3");
+		Wait (1);
+		Assert.Equal ((false, false), (shown ().Any (on => on), fly.activeSelf));
+		Wait (1);
+		Assert.Equal (mounted, shown ());
+		Wait (2);
+		Assert.Equal (mounted, shown ());
+		Assert.Equal ((true, false, true), (Scene.Find ("Horse").activeSelf, Scene.Find ("Cowboy").activeSelf, fly.activeSelf));
+		Assert.Equal ((Scene.Find ("Horse"), Get<Animator> ("Horse")), (hero.GetComponent<AttackTriggerC> ().mainModel, hero.GetComponent<PlayerMecanimAnimationC> ().animator));
+		hero.SendMessage ("flyingin", null);
+		Wait (1);
+		Assert.Equal (new[] { false, false, false, false, true }, shown ());
+		hero.SendMessage ("flyingout", null);
+		Engine.Step (0.5f, "Fire4");
+		Wait (4);
+		Assert.Equal (mounted.Select (on => !on), shown ());
+		Assert.Equal ((true, false), (Scene.Find ("Cowboy1").activeSelf, fly.activeSelf));
+		Assert.Equal ((Scene.Find ("Cowboy1"), Get<Animator> ("Cowboy")), (hero.GetComponent<AttackTriggerC> ().mainModel, hero.GetComponent<PlayerMecanimAnimationC> ().animator));
+	}
 }
