@@ -52,6 +52,7 @@ public static class Scene {
 		GameObject questmanager = Make ("Questmanager");
 		questmanager.AddComponent<dogsactive> ().players = new[] { hero };
 		questmanager.AddComponent<QuestManager> ();
+		questmanager.AddComponent<gameplay> ();
 		GameObject controls = Make ("Controls");
 		controls.AddComponent<TouchController> ().touchZones = Zones ();
 		GameObject joystick = Make ("Joystick");
@@ -60,6 +61,7 @@ public static class Scene {
 		camera.transform.position = new Vector3 (0, 5, -10);
 		camera.AddComponent<CameraShake> ().shakeDuration = 1;
 		camera.AddComponent<VehicleCamera> ();
+		camera.AddComponent<CameraScript> ();
 
 		flying fly = hero.AddComponent<flying> ();
 		fly.btn_flyin = Button ("FlyIn");
