@@ -150,12 +150,13 @@ public class ScriptTests {
 		GameObject[] parts = Objects ("Gun", "Axe", "AxeOn", "GunOn");
 		TouchZone[] zones = Get<TouchController> ("WeaponControls").touchZones;
 		bool[] axe = { false, true, false, true, true, false };
+		System.Func<bool[]> shown = () => parts.Select (o => o.activeSelf).Append (zones [1].shown).Append (zones [8].shown).ToArray ();
 		Wait (1);
-		Assert.Equal (axe, parts.Select (o => o.activeSelf).Append (zones [1].shown).Append (zones [8].shown));
+		Assert.Equal (axe, shown ());
 		Scene.Find ("Weapon").SendMessage ("GunOn", null);
-		Assert.Equal (axe.Select (on => !on), parts.Select (o => o.activeSelf).Append (zones [1].shown).Append (zones [8].shown));
+		Assert.Equal (axe.Select (on => !on), shown ());
 		Scene.Find ("Weapon").SendMessage ("AxeOn", null);
-		Assert.Equal (axe, parts.Select (o => o.activeSelf).Append (zones [1].shown).Append (zones [8].shown));
+		Assert.Equal (axe, shown ());
 	}
 
 	[Fact]
