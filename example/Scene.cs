@@ -56,7 +56,7 @@ public static class Scene {
 		GameObject controls = Make ("Controls");
 		controls.AddComponent<TouchController> ().touchZones = Zones ();
 		GameObject joystick = Make ("Joystick");
-		joystick.AddComponent<EasyJoystick> ();
+		joystick.AddComponent<EasyJoystick> ().speed = new Vector2 (80, 16);
 		GameObject camera = Make ("MainCamera");
 		camera.transform.position = new Vector3 (0, 5, -10);
 		camera.AddComponent<CameraShake> ().shakeDuration = 1;

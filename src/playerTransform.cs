@@ -86,13 +86,13 @@ public class playerTransform : MonoBehaviour {
 			playercfpp.GetComponent <TouchController>().touchZones [8].Show (true);
 		}
 
-		// GetButton is true on every held frame, so holding the button starts a new coroutine each
-		// frame.
-		if (CFInput.GetButton ("Fire3")) {
+		// GetButtonDown is true only on the frame the button goes down, so one press starts one
+		// coroutine.
+		if (CFInput.GetButtonDown ("Fire3")) {
 			StartCoroutine (HorseOn ());
 		}
 
-		if (CFInput.GetButton ("Fire4")) {
+		if (CFInput.GetButtonDown ("Fire4")) {
 			StartCoroutine (CowBoyOn ());	
 		}
 

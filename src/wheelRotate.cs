@@ -14,6 +14,7 @@ public class wheelRotate : MonoBehaviour
     void Update()
     {
         // Scaling by Time.deltaTime keeps the spin rate independent of frame rate.
-        Wheels[0].transform.Rotate(new Vector3(0, 1, 100) * Time.deltaTime*speed);
+        foreach (Transform wheel in Wheels)
+            wheel.transform.Rotate(new Vector3(0, 1, 100) * Time.deltaTime*speed);
     }
 }
