@@ -34,7 +34,8 @@ public class ShootWater : MonoBehaviour {
 			anim.Play (powerAnim.name);
 		}
 
-		// Zero speed keeps the player still through the power animation and the shot; speed is set back to 80, 16 afterwards.
+		// Zero speed keeps the player still through the power animation and the shot; speed is set
+		// back to 80, 16 afterwards.
 		controls.GetComponent<EasyJoystick> ().speed = new Vector2(0,0);
 		// Lets the power animation play before the projectile appears.
 		yield return new WaitForSeconds (2);
