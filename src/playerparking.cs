@@ -28,19 +28,19 @@ public class playerparking : MonoBehaviour
         {
             animController.SetBool("attack",true);
             use1 = true;
-            StartCoroutine(buyproduct1());
+            StartCoroutine(EndAttack());
 
         }
     }
 
-    IEnumerator buyproduct1()
+    IEnumerator EndAttack()
     {
         yield return new WaitForSeconds(1.5f);
         animController.SetBool("attack",false);
         use1 = false;
     }
     
-    IEnumerator buyproduct2()
+    IEnumerator SwitchToRobot()
     {
 	    // The body stays frozen while the particles spawn and the car swaps to the robot. It is
 	    // released only after robo is active.
@@ -60,7 +60,7 @@ public class playerparking : MonoBehaviour
 
     public void switchrobo()
     {
-   	  StartCoroutine(buyproduct2());
+   	  StartCoroutine(SwitchToRobot());
     }
 
     void OnCollisionEnter(Collision collision)
