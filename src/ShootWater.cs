@@ -23,12 +23,12 @@ public class ShootWater : MonoBehaviour {
 		if (CFInput.GetButton ("WaterShoot")||Input.GetKeyDown(KeyCode.J)) {
 			if(allowAttack==true){
 				allowAttack=false;
-				StartCoroutine (ShootWaterr());
+				StartCoroutine (Shoot());
 			}
 		}
 	}
 
-	IEnumerator ShootWaterr()
+	IEnumerator Shoot()
 	{
 		if (powerAnim && anim) {
 			anim.Play (powerAnim.name);
