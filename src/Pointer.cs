@@ -5,13 +5,13 @@ public class Pointer : MonoBehaviour
     public Vector3 initPosition;
     public Vector3 finalPosition;
 
-    private Vector3 temp;
+    private Vector3 target;
 
     bool isUp;
 
 	void Start ()
     {
-        temp = finalPosition;
+        target = finalPosition;
 
         Invoke("ResetPosition", 0.5f);
 	}
@@ -21,7 +21,7 @@ public class Pointer : MonoBehaviour
 
         // Lerp by deltaTime closes only part of the gap each frame, so the pointer eases toward
         // its target.
-        transform.localPosition = Vector3.Lerp(transform.localPosition, temp, Time.deltaTime);
+        transform.localPosition = Vector3.Lerp(transform.localPosition, target, Time.deltaTime);
     }
 
     /// <summary>
@@ -31,9 +31,9 @@ public class Pointer : MonoBehaviour
     {
         isUp = !isUp;
         if (isUp) {
-            temp = initPosition;
+            target = initPosition;
         } else {
-            temp = finalPosition;
+            target = finalPosition;
         }
 
         Invoke("ResetPosition", 0.5f);
