@@ -46,9 +46,8 @@ public class ShootWater : MonoBehaviour {
 			GetComponent<AudioSource> ().PlayOneShot (FireSound);
 		}
 		print ("Water");
-		int i = 0;
 		
-		Transform bulletShootout = (Transform)Instantiate(SkillPrefab, attackPoint[i].transform.position, attackPoint[i].transform.rotation);
+		Transform bulletShootout = Instantiate(SkillPrefab, attackPoint[0].transform.position, attackPoint[0].transform.rotation);
 		bulletShootout.GetComponent <BulletStatusC>().Setting (str,matk,"Player",gameObject);
 
 		controls.GetComponent<EasyJoystick> ().speed =new Vector2 (80,16);

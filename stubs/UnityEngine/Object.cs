@@ -17,8 +17,8 @@ namespace UnityEngine {
 
 		// Copies a GameObject, or the object of a Component and returns the copy's component.
 		// The copy is active and wakes at once.
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
+			GameObject source = original as GameObject ?? (original as Component).gameObject;
 			GameObject copy = new GameObject (source.name + "(Clone)");
 			copy.tag = source.tag;
 			copy.transform.position = position;
@@ -30,7 +30,7 @@ namespace UnityEngine {
 				copy.components.Add (clone);
 			}
 			copy.Wake (false);
-			return original is Component ? copy.components [source.components.IndexOf ((Component)original)] : copy;
+			return (original is Component ? copy.components [source.components.IndexOf (original as Component)] : copy as Object) as T;
 		}
 
 		public static Object FindObjectOfType (Type type) {
