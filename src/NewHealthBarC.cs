@@ -80,10 +80,10 @@ public class NewHealthBarC : MonoBehaviour
 		float maxhp = player.GetComponent<StatusC>().maxHealth;
 		// For example, health 50 of 100 with barMultiply 1.6 gives 80.
 		float hp = player.GetComponent<StatusC>().health * 100 / maxhp * barMultiply;
-		float mpp = player.GetComponent<StatusC>().maxMana;
-		float mp = player.GetComponent<StatusC>().mana * 100 / mpp * barMultiply;
-		float ep = player.GetComponent<StatusC>().maxExp;
-		float exp = player.GetComponent<StatusC>().exp * 100 / ep * barMultiply;
+		float maxmp = player.GetComponent<StatusC>().maxMana;
+		float mp = player.GetComponent<StatusC>().mana * 100 / maxmp * barMultiply;
+		float maxexp = player.GetComponent<StatusC>().maxExp;
+		float exp = player.GetComponent<StatusC>().exp * 100 / maxexp * barMultiply;
 		float level = player.GetComponent<StatusC>().level;
 		int intHp =player.GetComponent<StatusC>().health;
 		int intMp = player.GetComponent<StatusC>().mana;
